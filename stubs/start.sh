@@ -1,0 +1,36 @@
+#!/usr/bin/env bash
+# Uruchamia w tle usługi, z którymi rozmawiają programy: PostgreSQL (rola i bazy), serwer SMTP
+# (Debianowy python3-aiosmtpd zapisujący listy w Maildirze) i zamiennik usługi księgowej.
+# Można go wołać wiele razy: uruchamia tylko to, co jeszcze nie działa.
+set -euo pipefail
+tu=$(cd "$(dirname "$0")" && pwd)
+katalog=/tmp/enterprise
+mkdir -p "$katalog"/maildir/{new,cur,tmp}
+
+nasluchuje() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+czekaj() { for _ in $(seq 1 100); do nasluchuje "$1" && return 0; sleep 0.2; done; echo "port $1 nie odpowiada" >&2; return 1; }
+
+# PostgreSQL: zainstalowany klaster Debiana
+read -r wersja klaster _ < <(pg_lsclusters --no-header | head -n 1)
+if ! nasluchuje 5432; then
+    pg_ctlcluster "$wersja" "$klaster" start
+fi
+czekaj 5432
+psql_su() { runuser -u postgres -- psql -v ON_ERROR_STOP=1 -qtAX "$@"; }
+for _ in $(seq 1 50); do psql_su -c 'select 1' >/dev/null 2>&1 && break; sleep 0.2; done
+if [ -z "$(psql_su -c "select 1 from pg_roles where rolname='enterprise'")" ]; then
+    psql_su -c "create role enterprise login password 'enterprise'"
+fi
+for baza in selvovo syvatia; do
+    if [ -z "$(psql_su -c "select 1 from pg_database where datname='$baza'")" ]; then
+        psql_su -c "create database $baza owner enterprise"
+    fi
+done
+
+# SMTP na 127.0.0.1:587, listy w Maildirze $katalog/maildir
+if ! nasluchuje 587; then
+    setsid nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:587 -c aiosmtpd.handlers.Mailbox "$katalog/maildir" \
+        >"$katalog/smtp.log" 2>&1 </dev/null &
+fi
+czekaj 587
+echo "usługi działają"
