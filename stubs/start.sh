@@ -27,6 +27,11 @@ for baza in selvovo syvatia; do
     fi
 done
 
+# Schemat SelvoVo, gdy w bazie selvovo brak jego tabel
+if [ -z "$(psql_su -d selvovo -c "select to_regclass('obiadekinfo')")" ]; then
+    PGPASSWORD=enterprise psql -h 127.0.0.1 -U enterprise -d selvovo -v ON_ERROR_STOP=1 -q -f "$tu/../001_SelvoVo/src/SelvoVo/Baza.sql"
+fi
+
 # SMTP na 127.0.0.1:587, listy w Maildirze $katalog/maildir
 if ! nasluchuje 587; then
     setsid nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:587 -c aiosmtpd.handlers.Mailbox "$katalog/maildir" \
