@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Uruchamia w tle usługi, z którymi rozmawiają programy: PostgreSQL (rola i bazy), serwer SMTP
-# (Debianowy python3-aiosmtpd zapisujący listy w Maildirze) i zamiennik usługi księgowej.
+# (Debianowy python3-aiosmtpd zapisujący listy w Maildirze) i zamiennik usługi księgowej (stubs/LedgerService).
 # Można go wołać wiele razy: uruchamia tylko to, co jeszcze nie działa.
 set -euo pipefail
 tu=$(cd "$(dirname "$0")" && pwd)
@@ -38,4 +38,14 @@ if ! nasluchuje 587; then
         >"$katalog/smtp.log" 2>&1 </dev/null &
 fi
 czekaj 587
+
+# Zamiennik usługi księgowej na 127.0.0.1:8085; działa z kopii, więc późniejsze budowanie nie nadpisuje jego plików
+if ! nasluchuje 8085; then
+    dotnet build "$tu/LedgerService/LedgerService.csproj" -nologo -v q >"$katalog/ledger-build.log" 2>&1 \
+        || { cat "$katalog/ledger-build.log"; exit 1; }
+    rm -rf "$katalog/ledger"
+    cp -r "$tu/LedgerService/bin/Debug/net48" "$katalog/ledger"
+    setsid nohup mono "$katalog/ledger/LedgerService.exe" >"$katalog/ledger.log" 2>&1 </dev/null &
+fi
+czekaj 8085
 echo "usługi działają"
