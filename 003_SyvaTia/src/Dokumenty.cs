@@ -4,8 +4,6 @@ using System.IO;
 using System.Resources;
 using Infra;
 using Infra.Bazy;
-using Infra.Bazy.Wynik;
-using Infra.IO.Odbicia;
 
 namespace SyvaTia
 {

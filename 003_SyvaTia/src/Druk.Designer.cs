@@ -5,6 +5,7 @@ namespace SyvaTia
 		private System.Windows.Forms.Panel panelDolny;
 		private System.Windows.Forms.Button drukuj;
 		private System.Windows.Forms.Button nieDrukuj;
+		private WinWordControl.WinWordControl winWordControl;
 		private System.Windows.Forms.Panel wordPanel;
 		private System.Windows.Forms.TableLayoutPanel panelBezWorda;
 		private System.Windows.Forms.Label lblBrakWorda;

@@ -328,6 +328,7 @@ namespace SyvaTia
 
         #endregion
 
+        private WinWordControl.WinWordControl winWordControl;
         private System.Windows.Forms.Panel panel;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.ComboBox cbGrupy;

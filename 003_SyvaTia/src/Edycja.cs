@@ -4,8 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Infra.Kontrolki.InfraPanel.Kontrolki;
-using Infra.Parametry;
 
 namespace SyvaTia
 {

@@ -1,6 +1,7 @@
 // Zastępca (stand-in) Microsoft Word: aplikacja Worda. Trzyma w pamięci otwarte dokumenty i zgłasza
 // zdarzenia tam, gdzie robi to Word. Nie ma okna ani procesu.
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Runtime.InteropServices;
 
 namespace Word
@@ -18,18 +19,23 @@ namespace Word
         event QuitEventHandler Quit;
     }
 
-    public interface Application
+    public class ApplicationClass : Application
     {
-        Documents Documents { get; }
-        Document ActiveDocument { get; }
     }
 
-    public class ApplicationClass : Application, ApplicationEvents_Event
+    public class Application : ApplicationEvents_Event
     {
         private readonly Documents documents;
         private readonly Window activeWindow = new Window();
+        private readonly Selection selection;
+        private readonly Dialogs dialogs;
+        private readonly List<ZadanieWydruku> wydruki = new List<ZadanieWydruku>();
         private QuitEventHandler quit;
         internal Document aktywny;
+        /// <summary>
+        /// Schowek Worda: fragment skopiowany przez Range.Copy
+        /// </summary>
+        internal object schowek;
 
         public event DocumentBeforeCloseEventHandler DocumentBeforeClose;
         public event DocumentOpenEventHandler DocumentOpen;
@@ -41,9 +47,12 @@ namespace Word
             remove { quit -= value; }
         }
 
-        public ApplicationClass()
+        public Application()
         {
             documents = new Documents(this);
+            selection = new Selection(this);
+            dialogs = new Dialogs(this);
+            ActivePrinter = "Drukarka domyślna";
         }
 
         public Documents Documents
@@ -64,6 +73,47 @@ namespace Word
         public Window ActiveWindow
         {
             get { return activeWindow; }
+        }
+
+        public Selection Selection
+        {
+            get { return selection; }
+        }
+
+        public Dialogs Dialogs
+        {
+            get { return dialogs; }
+        }
+
+        public string ActivePrinter { get; set; }
+
+        /// <summary>
+        /// Wydruki zlecone dotąd przez PrintOut
+        /// </summary>
+        public List<ZadanieWydruku> Wydruki
+        {
+            get { return wydruki; }
+        }
+
+        /// <summary>
+        /// Wydruk jest zlecany od razu, więc w tle nie czeka żaden
+        /// </summary>
+        public int BackgroundPrintingStatus
+        {
+            get { return 0; }
+        }
+
+        /// <summary>
+        /// Zapamiętuje wydruk aktywnego dokumentu na aktywnej drukarce (także na Trace)
+        /// </summary>
+        public void PrintOut(ref object Background, ref object Append, ref object Range, ref object OutputFileName, ref object From,
+            ref object To, ref object Item, ref object Copies, ref object Pages, ref object PageType, ref object PrintToFile, ref object Collate,
+            ref object FileName, ref object ActivePrinterMacGX, ref object ManualDuplexPrint, ref object PrintZoomColumn, ref object PrintZoomRow,
+            ref object PrintZoomPaperWidth, ref object PrintZoomPaperHeight)
+        {
+            ZadanieWydruku zadanie = new ZadanieWydruku { Dokument = ActiveDocument.FullName, Drukarka = ActivePrinter, Kopie = Copies is int ? (int)Copies : 1 };
+            wydruki.Add(zadanie);
+            Trace.WriteLine("Wydruk: " + zadanie.Dokument + " na " + zadanie.Drukarka + ", kopii: " + zadanie.Kopie, "Word");
         }
 
         public bool Visible { get; set; }

@@ -19,17 +19,52 @@ namespace Word
     {
         private const int wdFormatPDF = 17;
 
-        private readonly ApplicationClass aplikacja;
+        internal readonly Application aplikacja;
+        internal readonly Tresc tresc;
         private byte[] zawartosc;
         private object haslo;
 
-        internal Document(ApplicationClass pAplikacja, string pNazwa, byte[] pZawartosc)
+        internal Document(Application pAplikacja, string pNazwa, byte[] pZawartosc)
         {
             aplikacja = pAplikacja;
             FullName = pNazwa;
             zawartosc = pZawartosc;
+            tresc = new Tresc(this, pZawartosc);
             Saved = true;
             ProtectionType = WdProtectionType.wdNoProtection;
+        }
+
+        public Bookmarks Bookmarks
+        {
+            get { return new Bookmarks(this, tresc.zakladki); }
+        }
+
+        public Tables Tables
+        {
+            get { return new Tables(this, tresc.tabele); }
+        }
+
+        public Shapes Shapes
+        {
+            get { return new Shapes(this); }
+        }
+
+        public InlineShapes InlineShapes
+        {
+            get { return new InlineShapes(this, 0, tresc.tekst.Length); }
+        }
+
+        public Range Range(ref object Start, ref object End)
+        {
+            return new Range(this, (int)Start, (int)End);
+        }
+
+        /// <summary>
+        /// Wiersz tabeli, którego zakres zaczyna się w start i kończy w end; null, gdy takiego nie ma
+        /// </summary>
+        internal Row WierszZakresu(int start, int end)
+        {
+            return tresc.tabele.SelectMany(t => t.wiersze).FirstOrDefault(w => w.Poczatek == start && w.Koniec == end);
         }
 
         public Application Application
@@ -62,7 +97,7 @@ namespace Word
         }
 
         /// <summary>
-        /// Zapisuje dokument pod podaną nazwą: bajty pliku, a w formacie 17 (wdFormatPDF) jednostronicowy
+        /// Zapisuje dokument pod podaną nazwą: bajty otwartego pliku (zmiany treści w pamięci nie trafiają do pliku), a w formacie 17 (wdFormatPDF) jednostronicowy
         /// PDF z tekstem akapitów
         /// </summary>
         public void SaveAs(ref object FileName, ref object FileFormat, ref object LockComments, ref object Password,

@@ -7,10 +7,10 @@ namespace Word
 {
     public class Documents
     {
-        private readonly ApplicationClass aplikacja;
+        private readonly Application aplikacja;
         internal readonly List<Document> lista = new List<Document>();
 
-        internal Documents(ApplicationClass pAplikacja)
+        internal Documents(Application pAplikacja)
         {
             aplikacja = pAplikacja;
         }

@@ -27,4 +27,43 @@ namespace Word
         wdNoProtection = -1,
         wdAllowOnlyComments = 1
     }
+
+    public enum WdParagraphAlignment
+    {
+        wdAlignParagraphLeft = 0,
+        wdAlignParagraphCenter = 1
+    }
+
+    public enum WdWordDialog
+    {
+        wdDialogFilePrint = 88
+    }
+
+    public enum WdRelativeHorizontalPosition
+    {
+        wdRelativeHorizontalPositionMargin = 0,
+        wdRelativeHorizontalPositionPage = 1
+    }
+
+    public enum WdRelativeVerticalPosition
+    {
+        wdRelativeVerticalPositionMargin = 0,
+        wdRelativeVerticalPositionPage = 1
+    }
+
+    public enum WdWrapType
+    {
+        wdWrapSquare = 0,
+        wdWrapNone = 3,
+        wdWrapInline = 7
+    }
+}
+
+namespace Office
+{
+    public enum MsoTriState
+    {
+        msoTrue = -1,
+        msoFalse = 0
+    }
 }

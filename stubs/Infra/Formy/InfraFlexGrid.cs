@@ -11,10 +11,12 @@ namespace Infra.Formy
     public class InfraFlexGrid : DataGridView
     {
         private readonly Wiersze wiersze;
+        private readonly Kolumny kolumny;
 
         public InfraFlexGrid()
         {
             wiersze = new Wiersze(this);
+            kolumny = new Kolumny(this);
             AllowUserToAddRows = false;
             AllowUserToDeleteRows = false;
             ReadOnly = true;
@@ -26,6 +28,68 @@ namespace Infra.Formy
         public string StyleInfo { get; set; }
         public string OriginalFilter { get; set; }
         public string[] FiltrIgnorujKolumne { get; set; }
+        public C1.Win.C1FlexGrid.KeyActionEnum KeyActionEnter { get; set; }
+        public C1.Win.C1FlexGrid.KeyActionEnum KeyActionTab { get; set; }
+
+        public Kolumny Cols
+        {
+            get { return kolumny; }
+        }
+
+        /// <summary>
+        /// Numer bieżącego wiersza siatki, licząc wiersze stałe; ustawienie numeru wiersza stałego zdejmuje zaznaczenie,
+        /// a numeru spoza siatki rzuca ArgumentOutOfRangeException
+        /// </summary>
+        public int Row
+        {
+            get { return CurrentRow == null ? -1 : wiersze.Fixed + CurrentRow.Index; }
+            set
+            {
+                if (value >= wiersze.Count)
+                    throw new ArgumentOutOfRangeException("value");
+                if (value < wiersze.Fixed)
+                {
+                    CurrentCell = null;
+                    ClearSelection();
+                }
+                else
+                {
+                    DataGridViewColumn pierwsza = Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                    CurrentCell = base.Rows[value - wiersze.Fixed].Cells[pierwsza.Index];
+                }
+            }
+        }
+
+        /// <summary>
+        /// Numer bieżącego rekordu danych, -1 gdy nie ma bieżącego wiersza
+        /// </summary>
+        public int _BiezacyRekordIndeks
+        {
+            get { return CurrentRow == null ? -1 : CurrentRow.Index; }
+        }
+
+        /// <summary>
+        /// Wartość kolumny w wierszu siatki o podanym numerze (licząc wiersze stałe)
+        /// </summary>
+        public object this[int row, string col]
+        {
+            get { return base.Rows[row - wiersze.Fixed].Cells[col].Value; }
+        }
+
+        /// <summary>
+        /// Ustawia siatkę na pierwszym wierszu, w którym kolumna ma podaną wartość
+        /// </summary>
+        public void _UstawNaWierszu(string kolumna, object wartosc)
+        {
+            foreach (DataGridViewRow wiersz in base.Rows)
+            {
+                if (Equals(wiersz.Cells[kolumna].Value, wartosc))
+                {
+                    Row = wiersze.Fixed + wiersz.Index;
+                    return;
+                }
+            }
+        }
 
         /// <summary>
         /// Wiersze siatki: najpierw stałe (nagłówkowe), potem wiersze danych
@@ -92,6 +156,62 @@ namespace Infra.Formy
             {
                 get { return siatka.RowTemplate.Height; }
                 set { siatka.RowTemplate.Height = value; }
+            }
+
+            /// <summary>
+            /// Wiersz siatki o podanym numerze (licząc wiersze stałe)
+            /// </summary>
+            public Wiersz this[int i]
+            {
+                get { return new Wiersz(); }
+            }
+        }
+
+        /// <summary>
+        /// Wiersz siatki; siatka nie grupuje wierszy, więc żaden nie jest węzłem grupy
+        /// </summary>
+        public class Wiersz
+        {
+            public bool IsNode
+            {
+                get { return false; }
+            }
+        }
+
+        public class Kolumny
+        {
+            private readonly InfraFlexGrid siatka;
+
+            internal Kolumny(InfraFlexGrid pSiatka)
+            {
+                siatka = pSiatka;
+            }
+
+            public Kolumna this[string nazwa]
+            {
+                get { return new Kolumna(siatka.Columns[nazwa]); }
+            }
+        }
+
+        public class Kolumna
+        {
+            private readonly DataGridViewColumn kolumna;
+
+            internal Kolumna(DataGridViewColumn pKolumna)
+            {
+                kolumna = pKolumna;
+            }
+
+            public string Caption
+            {
+                get { return kolumna.HeaderText; }
+                set { kolumna.HeaderText = value; }
+            }
+
+            public int Width
+            {
+                get { return kolumna.Width; }
+                set { kolumna.Width = value; }
             }
         }
     }

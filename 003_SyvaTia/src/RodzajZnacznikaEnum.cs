@@ -1,0 +1,12 @@
+namespace SyvaTia
+{
+    /// <summary>
+    /// Rodzaj znacznika wzorca, wynikający z jego funkcji
+    /// </summary>
+    public enum RodzajZnacznikaEnum
+    {
+        ZnacznikProsty,
+        ZnacznikTablicowy,
+        ZnacznikKodKreskowy
+    }
+}

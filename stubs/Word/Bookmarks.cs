@@ -1,0 +1,75 @@
+// Zastępca (stand-in) Microsoft Word: zakładki dokumentu.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Word
+{
+    public class Bookmarks : IEnumerable
+    {
+        private readonly Document dokument;
+        private readonly List<Bookmark> lista;
+
+        internal Bookmarks(Document pDokument, List<Bookmark> pLista)
+        {
+            dokument = pDokument;
+            lista = pLista;
+        }
+
+        public int Count
+        {
+            get { return lista.Count; }
+        }
+
+        /// <summary>
+        /// Dodaje zakładkę obejmującą zakres; zakładka o tej samej nazwie zostaje zastąpiona
+        /// </summary>
+        public Bookmark Add(string Name, ref object Range)
+        {
+            Range zakres = (Range)Range;
+            dokument.tresc.zakladki.RemoveAll(b => b.Name == Name);
+            Bookmark zakladka = new Bookmark(dokument, Name, zakres.Start, zakres.End);
+            dokument.tresc.zakladki.Add(zakladka);
+            return zakladka;
+        }
+
+        /// <summary>
+        /// Wylicza zakładki z chwili wywołania, więc można je w pętli zmieniać i usuwać
+        /// </summary>
+        public IEnumerator GetEnumerator()
+        {
+            return new List<Bookmark>(lista).GetEnumerator();
+        }
+    }
+
+    public class Bookmark
+    {
+        private readonly Document dokument;
+        private readonly Pozycja poczatek;
+        private readonly Pozycja koniec;
+
+        internal Bookmark(Document pDokument, string pNazwa, int start, int end)
+        {
+            dokument = pDokument;
+            Name = pNazwa;
+            poczatek = pDokument.tresc.NowaPozycja(start, false);
+            koniec = pDokument.tresc.NowaPozycja(end, false);
+        }
+
+        public string Name { get; private set; }
+
+        public Range Range
+        {
+            get { return new Range(dokument, poczatek.wartosc, koniec.wartosc); }
+        }
+
+        public void Select()
+        {
+            Range.Select();
+        }
+
+        public void Delete()
+        {
+            dokument.tresc.zakladki.Remove(this);
+        }
+    }
+}
