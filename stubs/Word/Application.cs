@@ -111,7 +111,12 @@ namespace Word
             ref object FileName, ref object ActivePrinterMacGX, ref object ManualDuplexPrint, ref object PrintZoomColumn, ref object PrintZoomRow,
             ref object PrintZoomPaperWidth, ref object PrintZoomPaperHeight)
         {
-            ZadanieWydruku zadanie = new ZadanieWydruku { Dokument = ActiveDocument.FullName, Drukarka = ActivePrinter, Kopie = Copies is int ? (int)Copies : 1 };
+            Drukuj(ActivePrinter, Copies is int ? (int)Copies : 1);
+        }
+
+        internal void Drukuj(string drukarka, int kopie)
+        {
+            ZadanieWydruku zadanie = new ZadanieWydruku { Dokument = ActiveDocument.FullName, Drukarka = drukarka, Kopie = kopie };
             wydruki.Add(zadanie);
             Trace.WriteLine("Wydruk: " + zadanie.Dokument + " na " + zadanie.Drukarka + ", kopii: " + zadanie.Kopie, "Word");
         }

@@ -27,7 +27,7 @@ namespace Word
         {
             Range zakres = (Range)Range;
             dokument.tresc.zakladki.RemoveAll(b => b.Name == Name);
-            Bookmark zakladka = new Bookmark(dokument, Name, zakres.Start, zakres.End);
+            Bookmark zakladka = new Bookmark(dokument, Name, dokument.tresc.NowaPozycja(zakres.Start, false), dokument.tresc.NowaPozycja(zakres.End, false));
             dokument.tresc.zakladki.Add(zakladka);
             return zakladka;
         }
@@ -47,12 +47,12 @@ namespace Word
         private readonly Pozycja poczatek;
         private readonly Pozycja koniec;
 
-        internal Bookmark(Document pDokument, string pNazwa, int start, int end)
+        internal Bookmark(Document pDokument, string pNazwa, Pozycja pPoczatek, Pozycja pKoniec)
         {
             dokument = pDokument;
             Name = pNazwa;
-            poczatek = pDokument.tresc.NowaPozycja(start, false);
-            koniec = pDokument.tresc.NowaPozycja(end, false);
+            poczatek = pPoczatek;
+            koniec = pKoniec;
         }
 
         public string Name { get; private set; }

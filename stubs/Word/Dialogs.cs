@@ -21,13 +21,17 @@ namespace Word
     }
 
     /// <summary>
-    /// Okno drukowania: Show zatwierdza je od razu (-1) z ustawieniami drukowania aktywnej drukarki
+    /// Okno drukowania: Show zatwierdza je od razu (-1) z ustawieniami drukowania aktywnej drukarki i, jak Word po OK,
+    /// drukuje aktywny dokument
     /// </summary>
     public class Dialog
     {
-        internal Dialog(Application aplikacja)
+        private readonly Application aplikacja;
+
+        internal Dialog(Application pAplikacja)
         {
-            Printer = aplikacja.ActivePrinter;
+            aplikacja = pAplikacja;
+            Printer = pAplikacja.ActivePrinter;
             NumCopies = 1;
             Range = 0;
             From = "";
@@ -56,6 +60,7 @@ namespace Word
 
         public int Show(ref object TimeOut)
         {
+            aplikacja.Drukuj(Printer, NumCopies);
             return -1;
         }
     }

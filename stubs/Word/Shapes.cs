@@ -34,6 +34,7 @@ namespace Word
         {
             dokument = pDokument;
             pozycja = pPozycja;
+            LockAspectRatio = Office.MsoTriState.msoTrue;
         }
 
         public string AlternativeText { get; set; }
@@ -97,6 +98,7 @@ namespace Word
         {
             dokument = pDokument;
             kotwica = pKotwica;
+            LockAspectRatio = Office.MsoTriState.msoTrue;
         }
 
         public string AlternativeText { get; set; }

@@ -99,7 +99,7 @@ namespace Word
                 {
                     Tuple<string, int> poczatek;
                     if (otwarte.TryGetValue(((W.BookmarkEnd)dziecko).Id, out poczatek) && poczatek.Item1 != "_GoBack")
-                        zakladki.Add(new Bookmark(dokument, poczatek.Item1, poczatek.Item2, tekst.Length));
+                        zakladki.Add(new Bookmark(dokument, poczatek.Item1, NowaPozycja(poczatek.Item2, false), NowaPozycja(tekst.Length, false)));
                 }
                 else if (dziecko is W.Drawing)
                     Rysunek((W.Drawing)dziecko);

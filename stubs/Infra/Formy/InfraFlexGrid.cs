@@ -152,10 +152,13 @@ namespace Infra.Formy
 
             public int Fixed { get; set; }
 
+            /// <summary>
+            /// Wysokość wierszy danych, nie mniejsza niż wymaga czcionka siatki (mniejszej komórce Mono nie rysuje tekstu)
+            /// </summary>
             public int DefaultSize
             {
                 get { return siatka.RowTemplate.Height; }
-                set { siatka.RowTemplate.Height = value; }
+                set { siatka.RowTemplate.Height = Math.Max(value, siatka.Font.Height + 8); }
             }
 
             /// <summary>
