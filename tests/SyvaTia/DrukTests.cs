@@ -38,6 +38,7 @@ namespace Tests.SyvaTia
             Druk.PozwolNaWyjscieBezZapamietania = false;
             Druk.ZapamietajDokumentJako = "";
             Druk.UstawieniaDrukowania = null;
+            Okna.SprawdzBlad();
         }
 
         class Sluchacz : TraceListener
@@ -160,6 +161,80 @@ namespace Tests.SyvaTia
             Assert.True(odmowa);
             Assert.True(otwartePoOdmowie);
             Assert.Equal(DialogResult.Ignore, druk.DialogResult);
+        }
+
+        /// <summary>
+        /// Seria programu-gospodarza: po jednym dokumencie wzorca na każde nazwisko
+        /// </summary>
+        class Seria : IWczytajDokumentIterator
+        {
+            readonly string[] nazwiska;
+            int nastepne = 0;
+            internal readonly List<string> zapisane = new List<string>();
+
+            internal Seria(params string[] pNazwiska)
+            {
+                nazwiska = pNazwiska;
+            }
+
+            public bool WczytajNastepnyDokument(Druk druk)
+            {
+                if (nastepne >= nazwiska.Length)
+                    return false;
+                Dokumenty.DajDokument("FAKTURY", "FV", "WZ1");
+                druk.ZapamietajZnacznik("NAZWISKO", nazwiska[nastepne++]);
+                return true;
+            }
+
+            public void ZapiszDokument(Druk druk)
+            {
+                zapisane.Add(nazwiska[nastepne - 1]);
+            }
+        }
+
+        [Fact]
+        public void PokazSeryjnie_BezPokazywania_DrukujeKazdyDokumentSerii()
+        {
+            Seria seria = new Seria("Kowalski", "Nowak", "Wiśniewski");
+
+            new Druk(Dokumenty.DajDokument("FAKTURY", "FV", "WZ1")).PokazSeryjnie(seria, null);
+
+            Assert.Equal(new[] { "Kowalski", "Nowak", "Wiśniewski" }, seria.zapisane);
+            Assert.Equal(3, wydruki.Count);
+        }
+
+        [Fact]
+        public void PokazSeryjnie_PokazujeDokumentyPoKoleiAKoniecSeriiZamykaOkno()
+        {
+            Druk.PokazDokument = true;
+            List<string> pokazane = new List<string>();
+            // Mono zamyka okno modalne już przy ustawieniu DialogResult, więc reguła zamykania serii pokazuje ostrzeżenie.
+            using (Okna.Zawsze(f => Okna.Komunikat(f, "Niedozwolona akcja!"), komunikat => komunikat.Close()))
+            using (Okna.Zawsze(f => f is Druk && f.Enabled && !Application.OpenForms.Cast<Form>().Any(m => m.GetType().Name == "MessageBoxForm"), okno =>
+            {
+                Word.Document doc = Okna.Kontrolka<global::WinWordControl.WinWordControl>(okno, "winWordControl").document;
+                object start = 0, koniec = int.MaxValue;
+                pokazane.Add(doc.Range(ref start, ref koniec).Text.Split('\r')[1]);
+                Okna.Przycisk(okno, "Zamknij bez drukowania").PerformClick();
+            }))
+            {
+                new Druk(Dokumenty.DajDokument("FAKTURY", "FV", "WZ1")).PokazSeryjnie(new Seria("Kowalski", "Nowak"), null);
+            }
+
+            Assert.Equal(new[] { "Klient: Kowalski", "Klient: Nowak" }, pokazane);
+            Assert.Empty(wydruki);
+        }
+
+        [Fact]
+        public void PokazSeryjnie_SeriaBezDokumentow_KomunikatIZamkniecieOkna()
+        {
+            Druk.PokazDokument = true;
+            bool komunikat = false;
+            Okna.Gdy(f => Okna.Komunikat(f, "Błąd"), okno => { komunikat = true; okno.Close(); });
+
+            new Druk(Dokumenty.DajDokument("FAKTURY", "FV", "WZ1")).PokazSeryjnie(new Seria(), null);
+
+            Assert.True(komunikat);
         }
     }
 }

@@ -9,6 +9,44 @@ namespace Tests.SyvaTia
     /// </summary>
     static class Okna
     {
+        /// <summary>
+        /// Wyjątek z akcji na oknie; po nim wszystkie okna są ukrywane, co kończy ich pętle modalne, zamiast czekać
+        /// w nich w nieskończoność
+        /// </summary>
+        private static Exception blad;
+        private static Timer odpowiedzi;
+
+        private static void Wykonaj(Action<Form> akcja, Form okno)
+        {
+            try
+            {
+                akcja(okno);
+            }
+            catch (Exception e)
+            {
+                blad = blad ?? e;
+                // Ukrycie okna modalnego wywołuje jego FormClosing, a pytania zadawane wtedy dostają odpowiedź "Nie".
+                if (odpowiedzi == null)
+                    odpowiedzi = Zawsze(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = DialogResult.No);
+                foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                    f.Hide();
+            }
+        }
+
+        /// <summary>
+        /// Rzuca wyjątek, który wystąpił w akcji na oknie od ostatniego sprawdzenia
+        /// </summary>
+        internal static void SprawdzBlad()
+        {
+            Exception e = blad;
+            blad = null;
+            if (odpowiedzi != null)
+                odpowiedzi.Dispose();
+            odpowiedzi = null;
+            if (e != null)
+                throw new InvalidOperationException("Błąd w akcji na oknie", e);
+        }
+
         internal static void Gdy(Func<Form, bool> warunek, Action<Form> akcja)
         {
             Timer zegar = new Timer { Interval = 50 };
@@ -19,9 +57,24 @@ namespace Tests.SyvaTia
                     return;
                 zegar.Stop();
                 zegar.Dispose();
-                akcja(okno);
+                Wykonaj(akcja, okno);
             };
             zegar.Start();
+        }
+
+        /// <summary>
+        /// Wykonuje akcję na każdym widocznym oknie spełniającym warunek, co 50 ms, dopóki zegar nie zostanie zwolniony
+        /// </summary>
+        internal static Timer Zawsze(Func<Form, bool> warunek, Action<Form> akcja)
+        {
+            Timer zegar = new Timer { Interval = 50 };
+            zegar.Tick += delegate
+            {
+                foreach (Form okno in Application.OpenForms.Cast<Form>().Where(f => f.Visible && warunek(f)).ToList())
+                    Wykonaj(akcja, okno);
+            };
+            zegar.Start();
+            return zegar;
         }
 
         internal static void Gdy<T>(Action<T> akcja) where T : Form

@@ -54,7 +54,7 @@ namespace Infra.Formy
                 }
                 else
                 {
-                    DataGridViewColumn pierwsza = Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                    DataGridViewColumn pierwsza = Columns.Cast<DataGridViewColumn>().First(k => k.Visible);
                     CurrentCell = base.Rows[value - wiersze.Fixed].Cells[pierwsza.Index];
                 }
             }
