@@ -109,10 +109,9 @@ namespace Tests.SyvaTia
             string tekst = null;
             Okna.Gdy<Druk>(okno =>
             {
-                Word.Document doc = Okna.Kontrolka<global::WinWordControl.WinWordControl>(okno, "winWordControl").document;
+                Word.Document doc = Okna.Dokument(okno);
                 kod = doc.InlineShapes.Item(1);
-                object start = 0, koniec = int.MaxValue;
-                tekst = doc.Range(ref start, ref koniec).Text;
+                tekst = Okna.Tekst(doc);
                 Okna.Przycisk(okno, "Zamknij bez drukowania").PerformClick();
             });
 
@@ -212,9 +211,7 @@ namespace Tests.SyvaTia
             using (Okna.Zawsze(f => Okna.Komunikat(f, "Niedozwolona akcja!"), komunikat => komunikat.Close()))
             using (Okna.Zawsze(f => f is Druk && f.Enabled && !Application.OpenForms.Cast<Form>().Any(m => m.GetType().Name == "MessageBoxForm"), okno =>
             {
-                Word.Document doc = Okna.Kontrolka<global::WinWordControl.WinWordControl>(okno, "winWordControl").document;
-                object start = 0, koniec = int.MaxValue;
-                pokazane.Add(doc.Range(ref start, ref koniec).Text.Split('\r')[1]);
+                pokazane.Add(Okna.Tekst(Okna.Dokument(okno)).Split('\r')[1]);
                 Okna.Przycisk(okno, "Zamknij bez drukowania").PerformClick();
             }))
             {

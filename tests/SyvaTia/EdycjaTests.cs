@@ -32,7 +32,7 @@ namespace Tests.SyvaTia
                 ComboBox cbGrupy = Okna.Kontrolka<ComboBox>(okno, "cbGrupy");
                 ListBox lbFunkcja = Okna.Kontrolka<ListBox>(okno, "lbFunkcja");
                 Button wstaw = Okna.Kontrolka<Button>(okno, "wstaw");
-                Word.Document doc = Okna.Kontrolka<global::WinWordControl.WinWordControl>(okno, "winWordControl").document;
+                Word.Document doc = Okna.Dokument(okno);
                 grupy = cbGrupy.Items.Count;
                 cbGrupy.SelectedIndex = 0;
                 funkcje = lbFunkcja.Items.Cast<string>().Select(f => f.Trim()).ToArray();
@@ -65,8 +65,7 @@ namespace Tests.SyvaTia
                 wstaw.PerformClick();
 
                 zakladki = doc.Bookmarks.Cast<Word.Bookmark>().Select(b => b.Name).ToArray();
-                object start = 0, koniec = int.MaxValue;
-                tekst = doc.Range(ref start, ref koniec).Text;
+                tekst = Okna.Tekst(doc);
                 obraz = doc.InlineShapes.Item(1).AlternativeText;
                 blokadaProporcji = doc.InlineShapes.Item(1).LockAspectRatio == Office.MsoTriState.msoTrue;
 

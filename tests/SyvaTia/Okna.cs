@@ -95,6 +95,23 @@ namespace Tests.SyvaTia
             return (T)okno.Controls.Find(nazwa, true).First();
         }
 
+        /// <summary>
+        /// Dokument Worda w kontrolce winWordControl okna Druk albo Edycja
+        /// </summary>
+        internal static Word.Document Dokument(Form okno)
+        {
+            return Kontrolka<global::WinWordControl.WinWordControl>(okno, "winWordControl").document;
+        }
+
+        /// <summary>
+        /// Cały tekst dokumentu
+        /// </summary>
+        internal static string Tekst(Word.Document doc)
+        {
+            object start = 0, koniec = int.MaxValue;
+            return doc.Range(ref start, ref koniec).Text;
+        }
+
         internal static Button Przycisk(Control okno, string tekst)
         {
             return Wszystkie(okno).OfType<Button>().First(b => b.Text == tekst);
