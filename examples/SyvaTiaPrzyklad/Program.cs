@@ -60,7 +60,7 @@ namespace SyvaTiaPrzyklad
             else
             {
                 Druk.PokazDokument = true;
-                druk.ShowDialog();
+                Application.Run(druk);
             }
         }
 
