@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Uruchamia w tle usługi, z którymi rozmawiają programy: PostgreSQL (rola i bazy), serwer SMTP
-# (Debianowy python3-aiosmtpd zapisujący listy w Maildirze) i zamiennik usługi księgowej (stubs/LedgerService).
+# (Debianowy python3-aiosmtpd z STARTTLS, zapisujący listy w Maildirze) i zamiennik usługi księgowej (stubs/LedgerService).
 # Można go wołać wiele razy: uruchamia tylko to, co jeszcze nie działa.
 set -euo pipefail
 tu=$(cd "$(dirname "$0")" && pwd)
@@ -32,9 +32,16 @@ if [ -z "$(psql_su -d selvovo -c "select to_regclass('obiadekinfo')")" ]; then
     PGPASSWORD=enterprise psql -h 127.0.0.1 -U enterprise -d selvovo -v ON_ERROR_STOP=1 -q -f "$tu/../001_SelvoVo/src/SelvoVo/Baza.sql"
 fi
 
-# SMTP na 127.0.0.1:587, listy w Maildirze $katalog/maildir
+# SMTP na 127.0.0.1:587 (stubs/Smtp/serwer.py): wymagane STARTTLS i logowanie loginem i hasłem z INFRAMail.xml, listy
+# w Maildirze $katalog/maildir. Certyfikat localhost powstaje raz i zastępuje poprzedni w zaufanych certyfikatach Mono
+# użytkownika (cert-sync); czas w nazwie wystawcy, bo cert-sync gubi nowy certyfikat o nazwie starego.
+if [ ! -f "$katalog/smtp.crt" ]; then
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/O=enterprise $(date +%s)/CN=localhost" -addext subjectAltName=DNS:localhost \
+        -keyout "$katalog/smtp.key" -out "$katalog/smtp.crt" 2>/dev/null
+    cert-sync --user "$katalog/smtp.crt" >/dev/null
+fi
 if ! nasluchuje 587; then
-    setsid nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:587 -c aiosmtpd.handlers.Mailbox "$katalog/maildir" \
+    setsid nohup /usr/bin/python3 "$tu/Smtp/serwer.py" 127.0.0.1 587 "$katalog/smtp.crt" "$katalog/smtp.key" "$katalog/maildir" poczta haslo \
         >"$katalog/smtp.log" 2>&1 </dev/null &
 fi
 czekaj 587

@@ -98,11 +98,11 @@ namespace Tests.SelvoVo
         }
 
         [Fact]
-        public void Jednostka_PokazujeHistoriePlacowkiWOknieDat()
+        public void Jednostka_PokazujeCalaHistoriePlacowkiTakzeSprzedOkresu()
         {
             DSObiadek ds = Wybierz(12, wybor => Assert.Equal("12", Kontrolka<TextBox>(wybor, "tbxNrEwid").Text));
 
-            Assert.Equal(new[] { "P1 zmiana wersji", "P1 zmiana adresu" }, Zmiany(ds));
+            Assert.Equal(new[] { "P1 zmiana wersji", "P1 zmiana adresu", "P1 stara zmiana" }, Zmiany(ds));
             DSObiadek.ObiadekInfoRow pierwszy = ds.ObiadekInfo.ElementAt(0);
             Assert.Equal("ul. Lipowa 1", pierwszy.NazwaAdres);
             Assert.Equal(12, pierwszy.NrEwid);
@@ -165,7 +165,8 @@ namespace Tests.SelvoVo
                 Assert.Equal("IdObiadek", arkusz.Cell(1, 2).GetString());
                 Assert.Equal("zmiana wersji", arkusz.Cell(2, 8).GetString());
                 Assert.Equal("zmiana adresu", arkusz.Cell(3, 8).GetString());
-                Assert.True(arkusz.Cell(4, 8).IsEmpty());
+                Assert.Equal("stara zmiana", arkusz.Cell(4, 8).GetString());
+                Assert.True(arkusz.Cell(5, 8).IsEmpty());
             }
         }
     }

@@ -39,8 +39,10 @@ namespace INFRAMail
             NetworkCredential basicCredential = new NetworkCredential(pUstawienia.login, pUstawienia.haslo);
             client.UseDefaultCredentials = false;
             client.Credentials = basicCredential;
-            // Port 587 is fixed here; only the server name comes from the settings.
+            // Port 587 is fixed here; only the server name comes from the settings. The login and
+            // the message go only after STARTTLS.
             client.Port = 587;
+            client.EnableSsl = true;
             // Only Send is guarded; bad addresses or a missing picture file throw before this
             // point.
             try
@@ -52,6 +54,12 @@ namespace INFRAMail
             catch (Exception ex)
             {
                 return ex.Message;
+            }
+            finally
+            {
+                // Disposing the message also releases the picture file of its linked resource.
+                mail.Dispose();
+                client.Dispose();
             }
         }
     }

@@ -126,10 +126,10 @@ namespace SelvoVo
                     DataRow row = vInformacje[j].Row;
                     ObiadekInfo pObiadekInfo = ObiadekInfo.DataRow2ObiadekInfo(
                         row);
-                    // This check runs in both modes, so a single site's history is also limited to
-                    // the picker dates. By default those run from January 1 of this year to today.
-                    if (pObiadekInfo.dataZmiany.Value.Date >= dtpDataOd.Value.Date 
-                        && pObiadekInfo.dataZmiany.Value.Date <= dtpDataDo.Value.Date)
+                    // The picker dates limit only the period mode; a single site keeps its whole
+                    // history.
+                    if (rbnPrzedszkole.Checked || (pObiadekInfo.dataZmiany.Value.Date >= dtpDataOd.Value.Date 
+                        && pObiadekInfo.dataZmiany.Value.Date <= dtpDataDo.Value.Date))
                     {
                         DSObiadek.ObiadekRow nObiadekRow = this.dsObiadek.Obiadek.FindByIdPrzedszkole(
                             pObiadekInfo.idObiadek, pObiadekInfo.przedszkole);
@@ -178,6 +178,7 @@ namespace SelvoVo
                 }
             FrmZmiany NowyFormularz = new FrmZmiany(pFormularz, this.dsObiadek);
             NowyFormularz.ShowDialog(this);
+            NowyFormularz.Dispose();
             // The selector closes only after the list window has been closed.
             Close();
         }
