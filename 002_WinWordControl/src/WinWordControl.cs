@@ -214,7 +214,16 @@ namespace WinWordControl
 			object nopags = true;
 			if (fileexist) 
 			{
-				document = wd.Documents.Open(ref sfilename, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+				try
+				{
+					document = wd.Documents.Open(ref sfilename, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+				}
+				catch
+				{
+					// A file that can't be opened must not leave Word's own opens and closes unvetoed.
+					deactivateevents = false;
+					throw;
+				}
 			}
 			else 
 			{
@@ -276,8 +285,8 @@ namespace WinWordControl
 		public void SaveDocument(string pFilename) 
 		{
 			object fn = pFilename;
-			// Protection is lifted for SaveAs. It is restored to the tylkoOdczyt state only after
-			// background saving has finished.
+			// Protection is lifted for SaveAs. It is restored to the tylkoOdczyt state after
+			// background saving has finished, or at once when SaveAs fails.
 			OchronaPrzedPisaniem(false);
 			try 
 			{
@@ -292,6 +301,7 @@ namespace WinWordControl
 				Trace.WriteLine(exception.StackTrace, "Wyjatek");
 
 				System.Windows.Forms.MessageBox.Show(exception.Message, "Błąd!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				OchronaPrzedPisaniem(tylkoOdczyt);
 				return;
 			}
 			Trace.WriteLine("Czekam na zapis...");
@@ -325,6 +335,7 @@ namespace WinWordControl
 				Trace.WriteLine(exception.StackTrace, "Wyjatek");
 
 				System.Windows.Forms.MessageBox.Show(exception.Message, "Błąd!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				OchronaPrzedPisaniem(tylkoOdczyt);
 				return;
 			}
 			Trace.WriteLine("Czekam na zapis...");
@@ -431,6 +442,7 @@ namespace WinWordControl
 						{
 							Trace.WriteLine("...proces Woda NIE ZAKOŃCZYŁ się w wyznaczonym czasie: " + timeoutDlaZamknieciaProcesuMillis.ToString());
 						}
+						wordProcess.Dispose();
 					}
 				}
 				deactivateevents = false;
@@ -444,6 +456,12 @@ namespace WinWordControl
 			{
 				Trace.WriteLine(exception.ToString(), "Wyjatek");
 				Trace.WriteLine(exception.StackTrace, "Wyjatek");
+			}
+			catch (System.ArgumentException exception) 
+			{
+				// GetProcessById: Word's process had already ended after Quit.
+				Trace.WriteLine(exception.Message, "Wyjatek");
+				deactivateevents = false;
 			}
 		}
 
@@ -532,7 +550,7 @@ namespace WinWordControl
 			if ( ! deactivateevents )
 			{
 				deactivateevents = true;
-				wd.Documents.Close(ref notSaveChanges, ref originalFormat, ref routeDocument);
+				((Word._Document)doc).Close(ref notSaveChanges, ref originalFormat, ref routeDocument);
 				deactivateevents = false;
 			}
 			// Runs for the control's own opens too, so every new document starts as not saved.

@@ -116,17 +116,18 @@ namespace Tests.WinWordControl
         }
 
         [Fact]
-        public void OnNewDoc_ZamykaDokumentOtwartyWeWordzie()
+        public void OnNewDoc_ZamykaTylkoDokumentOtwartyWeWordzie()
         {
             using (Kontrolka word = new Kontrolka())
             {
                 word.LoadDocument(Pomocnicze.UtworzDocx("x"), false, false);
-                Word.Documents dokumenty = word.document.Application.Documents;
+                Word.Application app = word.document.Application;
                 object nie = false;
 
-                dokumenty.Add(ref brak, ref nie, ref brak, ref brak);
+                app.Documents.Add(ref brak, ref nie, ref brak, ref brak);
 
-                Assert.Equal(0, dokumenty.Count);
+                Assert.Equal(1, app.Documents.Count);
+                Assert.Same(word.document, app.ActiveDocument);
             }
         }
     }
