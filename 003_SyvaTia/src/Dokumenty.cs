@@ -232,6 +232,9 @@ namespace SyvaTia
             }
             catch
             {
+                // SetDokument deleted the file once it was read; it is written back so the
+                // edited content is not lost.
+                File.WriteAllBytes(pNazwaDok, dokument);
                 return false;
             }
             return true;

@@ -31,6 +31,7 @@ namespace SyvaTia
 		private String[,] znacznikiKodKreskowy = new String[1000, 2];
 
 		private String dokument;
+		private byte[] wzorzecOpenXML = null;
 		private Dictionary<string, RodzajZnacznikaEnum> znaneZnaczniki = new Dictionary<string, RodzajZnacznikaEnum>();
 		private DataTable zT = new DataTable();
 
@@ -390,6 +391,13 @@ namespace SyvaTia
 		private void WypelnijDokumentOpenXML()
 		{
 			Trace.WriteLine("Wypełniam dokument przez OpenXML");
+
+			// The pass writes into the template file itself, so its first contents are kept and
+			// put back before every later fill (the next document of a series, a reload).
+			if (wzorzecOpenXML == null)
+				wzorzecOpenXML = System.IO.File.ReadAllBytes(this.dokument);
+			else
+				System.IO.File.WriteAllBytes(this.dokument, wzorzecOpenXML);
 
 			using (DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(this.dokument, true))
 			{
@@ -892,7 +900,8 @@ namespace SyvaTia
 				}
 			}
 
-			foreach (Word.Bookmark bookmark in doc.Bookmarks)
+			// A snapshot, because filling a bookmark's text or table removes it from the collection.
+			foreach (Word.Bookmark bookmark in doc.Bookmarks.Cast<Word.Bookmark>().ToArray())
 			{
 				string nazwaZakladki = bookmark.Name;
 				int pos = nazwaZakladki.LastIndexOf('_');
@@ -935,9 +944,10 @@ namespace SyvaTia
 				// Floating shapes whose AlternativeText equals a barcode tag are replaced by a
 				// generated bitmap. The bitmap passes through the clipboard, so whatever the
 				// clipboard held is replaced. The count is read once, and each replacement deletes
-				// one shape and adds one.
+				// one shape and adds one at the end, so the shapes are visited from the last down
+				// and none still to be visited moves.
 				int ShapeCount = doc.Shapes.Count;
-				for (int k = 1; k < ShapeCount + 1; k++)
+				for (int k = ShapeCount; k > 0; k--)
 				{
 					object oki = k;
 					Word.Shape rect = doc.Shapes.Item(ref oki);

@@ -195,8 +195,11 @@ namespace SyvaTia
             // The bookmark name is the function, then "_" and the parameter if there is one, then
             // "_" and the bookmark count plus one. For example, function "X" with parameter "p"
             // and 3 existing bookmarks gives "X_p_4". DajFunkcjeTabeli drops the part after the
-            // last underscore to get the function back.
+            // last underscore to get the function back. After a tag was deleted that number may
+            // still be in use, so the next free one is taken.
             nrZakladki = doc.Bookmarks.Count + 1;
+            while (doc.Bookmarks.Exists(funkcja + parametr + "_" + nrZakladki.ToString()))
+                nrZakladki++;
             string nazwaZakladki = funkcja + parametr + "_" + nrZakladki.ToString();
 
             try
@@ -205,7 +208,9 @@ namespace SyvaTia
                 {
                     Word.Selection zaznaczenie = app.Selection;
                     KodKreskowy.KodKreskowy kod = new KodKreskowy.KodKreskowy("123456123456");
-                    Bitmap bm = new Bitmap(kod.GetBitmap());
+                    Bitmap obrazKodu = kod.GetBitmap();
+                    Bitmap bm = new Bitmap(obrazKodu);
+                    obrazKodu.Dispose();
                     // This replaces whatever the user had on the clipboard.
                     System.Windows.Forms.Clipboard.SetImage(bm);
                     // Collapse the selection so the paste inserts at the caret and replaces

@@ -41,14 +41,15 @@ namespace SyvaTia
       /// </summary>
       private void ok_Click(object sender, EventArgs e)
          {
-         // The text box upper-cases input, so parametr ends up upper-case. It is overwritten
-         // before the empty check, so an empty OK followed by Cancel leaves "" instead of the
-         // default.
-         parametr = tbParametr.Text.Trim();           // przekazanie wprowadzonego indeksu do zakładki
-         if (parametr.Length == 0)                    // jeśli nie wprowadzono żadnego indeksu, to:
+         // The text box upper-cases input, so parametr ends up upper-case. An empty input keeps
+         // the default, which Cancel then returns.
+         if (tbParametr.Text.Trim().Length == 0)      // jeśli nie wprowadzono żadnego indeksu, to:
             MessageBox.Show("Brak wartości parametru", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Stop);
          else                                         // w przeciwnym razie:
+            {
+            parametr = tbParametr.Text.Trim();        // przekazanie wprowadzonego indeksu do zakładki
             this.Close();                             // zamknięcie danego okna dialogowego
+            }
          }
 
       protected override void Dispose(bool disposing)

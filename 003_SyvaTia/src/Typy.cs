@@ -234,8 +234,8 @@ namespace SyvaTia
       /// </summary>
       public Infra.Standardy.IKlasaDziedzinowa I_PobierzObiekt(string klucz)
          {
-         // The key has the form "kategoria\ntyp", e.g. "A\nB" gives kategoria "A" and typ "B". A
-         // key without '\n' throws on [1], and any further parts are ignored.
+         // The key has the form "kategoria\ntyp" that I_DajKlucz gives, e.g. "A\nB" gives kategoria
+         // "A" and typ "B". A key without '\n' throws on [1], and any further parts are ignored.
          string[] tabKlucz = klucz.Split('\n');
          return DajObiekt(tabKlucz[0], tabKlucz[1]);
          }
@@ -255,9 +255,9 @@ namespace SyvaTia
       public string I_PobierzOpis(string klucz)
          {
          string[] tabKlucz = klucz.Split('\n');
-         // DajObiekt returns null for an unknown key, so this line throws instead of returning an
-         // empty description.
-         return DajObiekt(tabKlucz[0], tabKlucz[1]).opis;
+         // DajObiekt returns null for an unknown key, which gives an empty description.
+         Typy obiekt = DajObiekt(tabKlucz[0], tabKlucz[1]);
+         return obiekt == null ? "" : obiekt.opis;
          }
 
       /// <summary>
@@ -265,9 +265,8 @@ namespace SyvaTia
       /// </summary>
       public string I_DajKlucz()
          {
-         // Only typ is returned, without kategoria and the '\n' that the I_ methods above split
-         // on.
-         return this.typ;
+         // kategoria and typ joined by the '\n' that the I_ methods above split on.
+         return this.kategoria + "\n" + this.typ;
          }
       #endregion
       }

@@ -149,10 +149,12 @@ namespace SyvaTia
 			{
 				xEnt = Wzorce.DajObiekt(dgMain[dgMain.Row,"symbol"].ToString());
 			}
-			catch
+			catch (Exception ex)
 			{
-				// If the lookup fails, the result stays null and Szukaj returns an empty string.
+				// If the lookup fails, the error is shown and the window stays open.
 				xEnt = null;
+				OknaDialogowe.ErrorSzablon("Nie można pobrać wzorca", "Błąd", this, ex);
+				return;
 			}
 			this.Close();
 		}

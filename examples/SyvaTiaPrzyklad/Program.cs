@@ -41,7 +41,7 @@ namespace SyvaTiaPrzyklad
             {
                 Druk.PokazDokument = args.Contains("--pokaz");
                 string[] znacznik = znaczniki[0].Split(new[] { '=' }, 2);
-                druk.PokazSeryjnie(new Seria(args[1], args[2], args[3], znacznik[0], znacznik[1].Split(',')), null);
+                druk.PokazSeryjnie(new Seria(znacznik[0], znacznik[1].Split(',')), null);
                 return;
             }
 
@@ -69,15 +69,12 @@ namespace SyvaTiaPrzyklad
         /// </summary>
         class Seria : IWczytajDokumentIterator
         {
-            private readonly string kategoria, typ, symbol, nazwa;
+            private readonly string nazwa;
             private readonly string[] wartosci;
             private int nastepna = 0;
 
-            public Seria(string pKategoria, string pTyp, string pSymbol, string pNazwa, string[] pWartosci)
+            public Seria(string pNazwa, string[] pWartosci)
             {
-                kategoria = pKategoria;
-                typ = pTyp;
-                symbol = pSymbol;
                 nazwa = pNazwa;
                 wartosci = pWartosci;
             }
@@ -86,8 +83,6 @@ namespace SyvaTiaPrzyklad
             {
                 if (nastepna >= wartosci.Length)
                     return false;
-                // Druk wypełnia plik wzorca na dysku, więc każdy dokument serii zaczyna od świeżej kopii wzorca.
-                Dokumenty.DajDokument(kategoria, typ, symbol);
                 druk.ZapamietajZnacznik(nazwa, wartosci[nastepna++]);
                 return true;
             }

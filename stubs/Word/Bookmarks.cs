@@ -33,6 +33,14 @@ namespace Word
         }
 
         /// <summary>
+        /// Czy dokument ma zakładkę o tej nazwie
+        /// </summary>
+        public bool Exists(string Name)
+        {
+            return lista.Exists(b => b.Name == Name);
+        }
+
+        /// <summary>
         /// Wylicza zakładki z chwili wywołania, więc można je w pętli zmieniać i usuwać
         /// </summary>
         public IEnumerator GetEnumerator()

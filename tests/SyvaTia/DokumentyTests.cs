@@ -38,6 +38,20 @@ namespace Tests.SyvaTia
         }
 
         [Fact]
+        public void ZapiszDokument_BladBazyZostawiaPlikNaDysku()
+        {
+            string docx = Pomocnicze.UtworzDocx("Poprawiony wzór");
+            byte[] tresc = File.ReadAllBytes(docx);
+            Dokumenty.SetKategoria("UMOWY");
+            Dokumenty.SetTyp("NAJEM");
+            Dokumenty.SetBaza(Infra.Bazy.FabrykaDostepu.DajDostepBd(BazaSyvaTia.Polaczenie + ";Port=1"));
+
+            Assert.False(Dokumenty.ZapiszDokument("WZ_NAJEM", docx));
+
+            Assert.Equal(tresc, File.ReadAllBytes(docx));
+        }
+
+        [Fact]
         public void DajDokument_PlikOLEZapisujeJakoDoc()
         {
             string ole = Pomocnicze.PlikTymczasowy(".bin");

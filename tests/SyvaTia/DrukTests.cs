@@ -106,11 +106,13 @@ namespace Tests.SyvaTia
             Druk.PokazDokument = true;
             Druk druk = Wypelniony();
             Word.InlineShape kod = null;
+            Word.Shape[] plywajace = null;
             string tekst = null;
             Okna.Gdy<Druk>(okno =>
             {
                 Word.Document doc = Okna.Dokument(okno);
                 kod = doc.InlineShapes.Item(1);
+                plywajace = Enumerable.Range(1, doc.Shapes.Count).Select(k => { object i = k; return doc.Shapes.Item(ref i); }).ToArray();
                 tekst = Okna.Tekst(doc);
                 Okna.Przycisk(okno, "Zamknij bez drukowania").PerformClick();
             });
@@ -121,6 +123,9 @@ namespace Tests.SyvaTia
             Assert.Equal(Office.MsoTriState.msoFalse, kod.LockAspectRatio);
             Assert.Equal(100f, kod.Width);
             Assert.Equal(50f, kod.Height);
+            // Każdy z dwóch kształtów pływających zastąpiony kodem (nowy kształt ma odblokowane proporcje).
+            Assert.Equal(2, plywajace.Length);
+            Assert.All(plywajace, k => Assert.Equal(Office.MsoTriState.msoFalse, k.LockAspectRatio));
             Assert.Contains("Klient: Kowalski\r", tekst);
             Assert.Empty(wydruki);
         }
@@ -180,7 +185,6 @@ namespace Tests.SyvaTia
             {
                 if (nastepne >= nazwiska.Length)
                     return false;
-                Dokumenty.DajDokument("FAKTURY", "FV", "WZ1");
                 druk.ZapamietajZnacznik("NAZWISKO", nazwiska[nastepne++]);
                 return true;
             }

@@ -64,6 +64,13 @@ namespace Tests.SyvaTia
                 lbFunkcja.SelectedIndex = 3;
                 wstaw.PerformClick();
 
+                // Znacznik wstawiony ponownie po usunięciu wcześniejszego dostaje nową zakładkę.
+                doc.Application.Selection.Start = doc.Application.Selection.End;
+                lbFunkcja.SelectedIndex = 0;
+                wstaw.PerformClick();
+                doc.Bookmarks.Cast<Word.Bookmark>().First().Delete();
+                wstaw.PerformClick();
+
                 zakladki = doc.Bookmarks.Cast<Word.Bookmark>().Select(b => b.Name).ToArray();
                 tekst = Okna.Tekst(doc);
                 obraz = doc.InlineShapes.Item(1).AlternativeText;
@@ -90,7 +97,7 @@ namespace Tests.SyvaTia
 
             Assert.Equal(1, grupy);
             Assert.Equal(new[] { "1 Nazwisko", "2 Adres", "3 Pozycje", "4 Kod kreskowy" }, funkcje);
-            Assert.Equal(new[] { "NAZWISKO_1", "ADRES_KOR_2", "POZYCJE_3" }, zakladki);
+            Assert.Equal(new[] { "ADRES_KOR_2", "POZYCJE_3", "NAZWISKO_4", "NAZWISKO_5" }, zakladki);
             Assert.StartsWith("NAZWISKOADRES(KOR)", tekst);
             Assert.Equal("KOD", obraz);
             Assert.False(blokadaProporcji);

@@ -55,7 +55,10 @@ namespace Tests.SyvaTia
             Assert.True(klasa.I_SprawdzPoprawnosc("FAKTURY\nFV"));
             Assert.False(klasa.I_SprawdzPoprawnosc("FAKTURY\nKOR"));
             Assert.Equal("Faktura", klasa.I_PobierzOpis("FAKTURY\nFV"));
-            Assert.Equal("FV", Typy.DajObiekt("UMOWY", "FV").I_DajKlucz());
+            Assert.Equal("", klasa.I_PobierzOpis("FAKTURY\nKOR"));
+            string klucz = Typy.DajObiekt("UMOWY", "FV").I_DajKlucz();
+            Assert.Equal("Umowa FV", ((Typy)klasa.I_PobierzObiekt(klucz)).opis);
+            Assert.True(klasa.I_SprawdzPoprawnosc(klucz));
         }
 
         static string[] TypyWKolejnosci(DataTable dt)

@@ -18,8 +18,8 @@ namespace Tests.SyvaTia
         }
 
         /// <summary>
-        /// Wzorzec: zakładki NAZWISKO_1 i ADRES_KOR_2, tabela POZYCJE_3 (nagłówek i wiersz &lt;Towar&gt; &lt;Ilosc&gt; &lt;Cena&gt;)
-        /// i obraz w tekście opisany KOD
+        /// Wzorzec: zakładki NAZWISKO_1 i ADRES_KOR_2, tabela POZYCJE_3 (nagłówek i wiersz &lt;Towar&gt; &lt;Ilosc&gt; &lt;Cena&gt;),
+        /// obraz w tekście i za nim dwa kształty pływające, wszystkie opisane KOD
         /// </summary>
         internal static string Docx()
         {
@@ -34,7 +34,9 @@ namespace Tests.SyvaTia
                         new W.TableRow(Komorka(new W.BookmarkStart { Id = "3", Name = "POZYCJE_3" }, new W.Run(new W.Text("Towar")), new W.BookmarkEnd { Id = "3" }),
                             Komorka(new W.Run(new W.Text("Ilosc"))), Komorka(new W.Run(new W.Text("Cena")))),
                         new W.TableRow(Komorka(new W.Run(new W.Text("<Towar>"))), Komorka(new W.Run(new W.Text("<Ilosc>"))), Komorka(new W.Run(new W.Text("<Cena>"))))),
-                    new W.Paragraph(new W.Run(new W.Drawing(new DW.Inline(new DW.Extent { Cx = 1270000, Cy = 635000 }, new DW.DocProperties { Id = 1U, Name = "Kod", Description = "KOD" })))),
+                    new W.Paragraph(new W.Run(new W.Drawing(new DW.Inline(new DW.Extent { Cx = 1270000, Cy = 635000 }, new DW.DocProperties { Id = 1U, Name = "Kod", Description = "KOD" }))),
+                        new W.Run(new W.Drawing(new DW.Anchor(new DW.Extent { Cx = 1270000, Cy = 635000 }, new DW.DocProperties { Id = 2U, Name = "Kod2", Description = "KOD" }))),
+                        new W.Run(new W.Drawing(new DW.Anchor(new DW.Extent { Cx = 1270000, Cy = 635000 }, new DW.DocProperties { Id = 3U, Name = "Kod3", Description = "KOD" })))),
                     new W.Paragraph(new W.Run(new W.Text("Koniec"))));
                 doc.AddMainDocumentPart().Document = new W.Document(body);
             }
