@@ -29,7 +29,7 @@ done
 
 # Schemat SelvoVo, gdy w bazie selvovo brak jego tabel
 if [ -z "$(psql_su -d selvovo -c "select to_regclass('obiadekinfo')")" ]; then
-    PGPASSWORD=enterprise psql -h 127.0.0.1 -U enterprise -d selvovo -v ON_ERROR_STOP=1 -q -f "$tu/../001_SelvoVo/src/SelvoVo/Baza.sql"
+    PGPASSWORD=enterprise psql -h 127.0.0.1 -U enterprise -d selvovo -v ON_ERROR_STOP=1 -q -f "$tu/../SelvoVo/Baza.sql"
 fi
 
 # SMTP na 127.0.0.1:587 (stubs/Smtp/serwer.py): wymagane STARTTLS i logowanie loginem i hasłem z INFRAMail.xml, listy
