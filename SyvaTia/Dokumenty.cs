@@ -157,7 +157,7 @@ namespace SyvaTia
             string nazwaDok = "";
 
             // The extension is taken from the stored bytes, falling back to .docx.
-            String rozszerzeniePliku = Wzorce.DajRozszezenie(dokument, ".docx");
+            String rozszerzeniePliku = Wzorce.DajRozszerzenie(dokument, ".docx");
             katalogRoboczy = System.IO.Path.GetTempPath();
             if (!katalogRoboczy.EndsWith(@"\")) katalogRoboczy = katalogRoboczy + @"\";
             nazwaDok = katalogRoboczy + pNazwa + rozszerzeniePliku;

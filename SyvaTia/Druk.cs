@@ -33,13 +33,13 @@ namespace SyvaTia
 		private String dokument;
 		private byte[] wzorzecOpenXML = null;
 		private Dictionary<string, RodzajZnacznikaEnum> znaneZnaczniki = new Dictionary<string, RodzajZnacznikaEnum>();
-		private DataTable zT = new DataTable();
+		private DataTable znacznikiTablicowe = new DataTable();
 
 		private IWczytajDokumentIterator iterator;
 		
 		private SplashDialog splashDialog = new SplashDialog("Generowanie dokumentu", "Proszę czekać...");
 
-		private bool korespondencjaSeryja = false;
+		private bool korespondencjaSeryjna = false;
 		private bool splashWidoczny = false;
 		private bool isShown = false;
 		private Object missing = System.Reflection.Missing.Value;
@@ -79,14 +79,14 @@ namespace SyvaTia
 
 			this.Text = tester + this.Text + " " + dokument;
 
-			zT.Columns.Add("funkcja", typeof(string));
-			zT.Columns.Add("wiersz", typeof(int));
-			zT.Columns.Add("kolumnaNr", typeof(int));
-			zT.Columns.Add("kolumnaNazwa", typeof(string));
-			zT.Columns.Add("wartosc", typeof(string));
+			znacznikiTablicowe.Columns.Add("funkcja", typeof(string));
+			znacznikiTablicowe.Columns.Add("wiersz", typeof(int));
+			znacznikiTablicowe.Columns.Add("kolumnaNr", typeof(int));
+			znacznikiTablicowe.Columns.Add("kolumnaNazwa", typeof(string));
+			znacznikiTablicowe.Columns.Add("wartosc", typeof(string));
 			// With this key a repeated (funkcja, wiersz, kolumnaNr) raises ConstraintException;
 			// ZnacznikTablica's numbering never repeats one.
-			zT.PrimaryKey = new DataColumn[] { zT.Columns["funkcja"], zT.Columns["wiersz"], zT.Columns["kolumnaNr"] };
+			znacznikiTablicowe.PrimaryKey = new DataColumn[] { znacznikiTablicowe.Columns["funkcja"], znacznikiTablicowe.Columns["wiersz"], znacznikiTablicowe.Columns["kolumnaNr"] };
 		}
 
 		public string NazwaDokumentyDoZapisuNaDysk
@@ -196,7 +196,7 @@ namespace SyvaTia
 			}
 			else if (rodzajZnacznika == RodzajZnacznikaEnum.ZnacznikKodKreskowy)
 			{
-				ZnaczkinKodKreskowy(nazwa, wartosc);
+				ZnacznikKodKreskowy(nazwa, wartosc);
 			}
 			else
 			{
@@ -278,7 +278,7 @@ namespace SyvaTia
 			else
 			{
 				this.iterator = iterator;
-				this.korespondencjaSeryja = true;
+				this.korespondencjaSeryjna = true;
 				this.ShowDialog(oknoRodzica);
 			}
 		}
@@ -291,7 +291,7 @@ namespace SyvaTia
 		public void DrukujSeryjnie(IWczytajDokumentIterator iterator)
 		{
 			this.iterator = iterator;
-			this.korespondencjaSeryja = true;
+			this.korespondencjaSeryjna = true;
 			while (WczytajDokumentSeryjnie())
 			{
 				OtworzDokument();
@@ -417,7 +417,7 @@ namespace SyvaTia
 
 
 				Dictionary<String, DataTable> tablice = new Dictionary<String, DataTable>();
-				foreach (System.Data.DataRow dr in zT.Rows)
+				foreach (System.Data.DataRow dr in znacznikiTablicowe.Rows)
 				{
 					var klucz = dr["funkcja"].ToString();
 					// Dla dalszego przetwarzania tworzê mapê wiersz-wartoœci przypisanych do funkcji
@@ -757,7 +757,7 @@ namespace SyvaTia
 			this.ileZnacznikowKodKreskowy = 0;
 			this.znacznikiProste = new String[1000, 2];
 			this.znacznikiKodKreskowy = new String[1000, 2];
-			this.zT.Clear();
+			this.znacznikiTablicowe.Clear();
 			this.znaneZnaczniki.Clear();
 		}
 
@@ -804,7 +804,7 @@ namespace SyvaTia
 
 			//Wyznaczenie nowego wiersza
 			int wiersz = 0;
-			foreach (DataRow row in zT.Rows)
+			foreach (DataRow row in znacznikiTablicowe.Rows)
 			{
 				if (row["funkcja"].ToString() == nazwa && int.Parse(row["wiersz"].ToString()) > wiersz)
 				{
@@ -821,7 +821,7 @@ namespace SyvaTia
 				for (int i = 0; i < wartosci.Length; i++)
 				{
 					// Zapamiêtanie wiersza i wystêpuj¹cych w nim wartoœci
-					zT.Rows.Add(new Object[] { nazwa, wiersz, i, kolumny.Rows[i]["kolumnaNazwa"], wartosci[i] });
+					znacznikiTablicowe.Rows.Add(new Object[] { nazwa, wiersz, i, kolumny.Rows[i]["kolumnaNazwa"], wartosci[i] });
 				}
 			}
 			catch
@@ -844,7 +844,7 @@ namespace SyvaTia
 			ileZnacznikowProstych++;
 		}
 
-		private void ZnaczkinKodKreskowy(string nazwa, string wartosc)
+		private void ZnacznikKodKreskowy(string nazwa, string wartosc)
 		{
 			znacznikiKodKreskowy[ileZnacznikowKodKreskowy, 0] = nazwa;
 			znacznikiKodKreskowy[ileZnacznikowKodKreskowy, 1] = wartosc;
@@ -877,7 +877,7 @@ namespace SyvaTia
 
 
 			Dictionary<String, DataTable> tablice = new Dictionary<String, DataTable>();
-			foreach (DataRow dr in zT.Rows)
+			foreach (DataRow dr in znacznikiTablicowe.Rows)
 			{
 				var klucz = dr["funkcja"].ToString();
 				// Dla dalszego przetwarzania tworzê mapê wiersz-wartoœci przypisanych do funkcji
@@ -946,8 +946,8 @@ namespace SyvaTia
 				// clipboard held is replaced. The count is read once, and each replacement deletes
 				// one shape and adds one at the end, so the shapes are visited from the last down
 				// and none still to be visited moves.
-				int ShapeCount = doc.Shapes.Count;
-				for (int k = ShapeCount; k > 0; k--)
+				int floatingShapeCount = doc.Shapes.Count;
+				for (int k = floatingShapeCount; k > 0; k--)
 				{
 					object oki = k;
 					Word.Shape rect = doc.Shapes.Item(ref oki);
@@ -1335,10 +1335,10 @@ namespace SyvaTia
 			{
 				// A series without a first document closes at once, and the flag is cleared first
 				// so FormClosing lets it close.
-				if (this.korespondencjaSeryja && !WczytajDokumentSeryjnie())
+				if (this.korespondencjaSeryjna && !WczytajDokumentSeryjnie())
 				{
 					MessageBox.Show("Brak danych do dokumentu", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
-					this.korespondencjaSeryja = false;
+					this.korespondencjaSeryjna = false;
 					UkryjSplash();
 					this.Close();
 					return;
@@ -1362,12 +1362,12 @@ namespace SyvaTia
 			if (Druk.Zapamietaj)
 			{
 				ZapiszDokument();
-				if (this.korespondencjaSeryja && iterator != null)
+				if (this.korespondencjaSeryjna && iterator != null)
 				{
 					iterator.ZapiszDokument(this);
 				}
 			}
-			if (this.korespondencjaSeryja)
+			if (this.korespondencjaSeryjna)
 			{
 				ZamknijDokument();
 				WyczyscZnaczniki();
@@ -1375,7 +1375,7 @@ namespace SyvaTia
 				// After the last one, the flag is cleared so FormClosing allows the close.
 				if (!WczytajDokumentSeryjnie())
 				{
-					this.korespondencjaSeryja = false;
+					this.korespondencjaSeryjna = false;
 					UkryjSplash();
 					this.Close();
 				}
@@ -1406,18 +1406,18 @@ namespace SyvaTia
 			if (Druk.Zapamietaj)
 			{
 				ZapiszDokument();
-				if (this.korespondencjaSeryja && iterator != null)
+				if (this.korespondencjaSeryjna && iterator != null)
 				{
 					iterator.ZapiszDokument(this);
 				}
 			}
-			if (this.korespondencjaSeryja)
+			if (this.korespondencjaSeryjna)
 			{
 				ZamknijDokument();
 				WyczyscZnaczniki();
 				if (!WczytajDokumentSeryjnie())
 				{
-					this.korespondencjaSeryja = false;
+					this.korespondencjaSeryjna = false;
 					UkryjSplash();
 					this.Close();
 				}
@@ -1438,13 +1438,13 @@ namespace SyvaTia
 		private void btnAnuluj_Click(object sender, EventArgs e)
 		{
 			this.DialogResult = DialogResult.Ignore;
-			if (this.korespondencjaSeryja)
+			if (this.korespondencjaSeryjna)
 			{
 				ZamknijDokument();
 				WyczyscZnaczniki();
 				if (!WczytajDokumentSeryjnie())
 				{
-					this.korespondencjaSeryja = false;
+					this.korespondencjaSeryjna = false;
 					UkryjSplash();
 					this.Close();
 				}
@@ -1580,11 +1580,11 @@ namespace SyvaTia
 			if (winWordControl.CzyWordDostepny)
 			{
 				// Closing, whether by the window button or by this.Close(), is refused during a
-				// serial run, so the button handlers clear korespondencjaSeryja before they close.
+				// serial run, so the button handlers clear korespondencjaSeryjna before they close.
 				// With Zapamietaj set, closing is also refused until the control reports the
 				// document saved. The exception is Anuluj (DialogResult.Ignore) while
 				// PozwolNaWyjscieBezZapamietania is on. Without Word nothing is refused.
-				if ((Druk.Zapamietaj && !((PozwolNaWyjscieBezZapamietania && this.DialogResult == DialogResult.Ignore) || winWordControl.ZapisanoDokumentNaDysku)) || this.korespondencjaSeryja)
+				if ((Druk.Zapamietaj && !((PozwolNaWyjscieBezZapamietania && this.DialogResult == DialogResult.Ignore) || winWordControl.ZapisanoDokumentNaDysku)) || this.korespondencjaSeryjna)
 				{
 					MessageBox.Show("Wybierz akcję zamknięcia naciskając odpowiedni przycisk", "Niedozwolona akcja!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					e.Cancel = true;

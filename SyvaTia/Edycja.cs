@@ -181,7 +181,7 @@ namespace SyvaTia
             string strPar = "";
             // An empty parameter from the dialog cancels the insert. The parameter shows in the
             // text as "(p)" and in the bookmark name as "_p".
-            if (Funkcje.CzyFukcjaMaParametr(funkcja))
+            if (Funkcje.CzyFunkcjaMaParametr(funkcja))
             {
                 PobranieParametru dlg = new PobranieParametru(funkcja, parametr);
                 dlg.ShowDialog(this);

@@ -33,7 +33,7 @@ namespace SyvaTia
          return baza.PolDajDT_DA("select lp, funkcjaNazwa, funkcja, opis from Funkcje where grupa=@0 order by lp, funkcja", grupa, DbType.AnsiString, grupa.Length);
          }
 
-      public static bool CzyFukcjaMaParametr(string funkcja)
+      public static bool CzyFunkcjaMaParametr(string funkcja)
          {
          Funkcje o = DajObiekt(funkcja);
          return o != null && o.parametr;

@@ -111,7 +111,7 @@ namespace SyvaTia
       /// Rozszerzenie pliku, które wskazują pierwsze bajty dokumentu: pakiet zip .docx, plik złożony OLE .doc,
       /// "{\rtf" .rtf; w pozostałych przypadkach domyślne
       /// </summary>
-      public static string DajRozszezenie(byte[] dokument, string domyslne)
+      public static string DajRozszerzenie(byte[] dokument, string domyslne)
          {
          if (CzyZaczynaSieOd(dokument, 0x50, 0x4B, 0x03, 0x04))
             return ".docx";

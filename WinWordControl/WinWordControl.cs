@@ -392,7 +392,7 @@ namespace WinWordControl
 		{
 			CloseControl(false, 0);
 		}
-		public void CloseControl(bool pocztekajNaZamkniecieWorda, int timeoutDlaZamknieciaProcesuMillis) 
+		public void CloseControl(bool poczekajNaZamkniecieWorda, int timeoutDlaZamknieciaProcesuMillis) 
 		{
 			try 
 			{
@@ -415,7 +415,7 @@ namespace WinWordControl
 					uint processId = 0;
 					// The process id must be read from the window before Quit, because the window
 					// no longer exists afterwards.
-					if (pocztekajNaZamkniecieWorda)
+					if (poczekajNaZamkniecieWorda)
 					{
 						GetWindowThreadProcessId( new System.IntPtr( wordWnd ), out processId );
 					}
@@ -427,7 +427,7 @@ namespace WinWordControl
 					wd = null;
 					Trace.WriteLine("...Zamknięto");
 
-					if (pocztekajNaZamkniecieWorda && processId != 0)
+					if (poczekajNaZamkniecieWorda && processId != 0)
 					{
 						Trace.WriteLine("Czekam na zakończenie procesu Worda... (idProcesu: " + processId.ToString() + ")");
 						Process wordProcess = System.Diagnostics.Process.GetProcessById((int)processId);

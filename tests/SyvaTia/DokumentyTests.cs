@@ -64,13 +64,13 @@ namespace Tests.SyvaTia
         }
 
         [Fact]
-        public void DajRozszezenie_RozpoznajeRodzajPoPierwszychBajtach()
+        public void DajRozszerzenie_RozpoznajeRodzajPoPierwszychBajtach()
         {
-            Assert.Equal(".docx", Wzorce.DajRozszezenie(new byte[] { 0x50, 0x4B, 0x03, 0x04, 0 }, ".x"));
-            Assert.Equal(".doc", Wzorce.DajRozszezenie(new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 }, ".x"));
-            Assert.Equal(".rtf", Wzorce.DajRozszezenie(System.Text.Encoding.ASCII.GetBytes("{\\rtf1 tekst}"), ".x"));
-            Assert.Equal(".x", Wzorce.DajRozszezenie(new byte[] { 0x50, 0x4B }, ".x"));
-            Assert.Equal(".x", Wzorce.DajRozszezenie(null, ".x"));
+            Assert.Equal(".docx", Wzorce.DajRozszerzenie(new byte[] { 0x50, 0x4B, 0x03, 0x04, 0 }, ".x"));
+            Assert.Equal(".doc", Wzorce.DajRozszerzenie(new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 }, ".x"));
+            Assert.Equal(".rtf", Wzorce.DajRozszerzenie(System.Text.Encoding.ASCII.GetBytes("{\\rtf1 tekst}"), ".x"));
+            Assert.Equal(".x", Wzorce.DajRozszerzenie(new byte[] { 0x50, 0x4B }, ".x"));
+            Assert.Equal(".x", Wzorce.DajRozszerzenie(null, ".x"));
         }
     }
 }
