@@ -94,8 +94,8 @@ namespace SelvoVo
         private void btnOK_Click(object sender, System.EventArgs e)
         {
             string pFormularz = "";
-            DataSet dsInformacje = new DataSet();
-            DataView vInformacje = new DataView();
+            DataSet dsInformacje;
+            DataView vInformacje;
 
             if (rbnPrzedszkole.Checked)
             {
@@ -120,7 +120,6 @@ namespace SelvoVo
                 DSObiadek.ObiadekInfoRow nObiadekInfoRow = null;
                 string pIdObiadek = "";
                 string pPrzedszkole = "";
-                int pIlosc = 0;
                 for (int j = 0; j < vInformacje.Count; j++)
                 {
                     DataRow row = vInformacje[j].Row;
@@ -171,7 +170,6 @@ namespace SelvoVo
 
                                 nObiadekInfoRow.AktWersja = nObiadekRow.Wersja;
                                 dsObiadek.ObiadekInfo.AddObiadekInfoRow(nObiadekInfoRow);
-                                pIlosc++;
                             }
                         }
                     }

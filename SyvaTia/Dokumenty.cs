@@ -132,9 +132,7 @@ namespace SyvaTia
         /// </summary>
         public static string DajDokument(string pNazwa)
         {
-            DataTable oTabela;
-            oTabela = new DataTable();
-            oTabela = baza.PolDajDT_DA(
+            DataTable oTabela = baza.PolDajDT_DA(
                 @"select dokument 
                         from Dokumenty 
                             where kategoria=@0 and typ=@1 and nazwa=@2",

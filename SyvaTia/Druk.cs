@@ -780,7 +780,7 @@ namespace SyvaTia
 				catch (InvalidOperationException)
 				{
 					DialogResult r = MessageBox.Show(this, "Nie można wczytać dokumentu, napotkano błędy w definicji. Czy wczytać następny dokument?", "Uwaga", MessageBoxButtons.YesNo, MessageBoxIcon.Error);
-					retry = r == DialogResult.Yes ? true : false;
+					retry = r == DialogResult.Yes;
 				}
 			}
 			return result;
@@ -1169,20 +1169,20 @@ namespace SyvaTia
 			int foundIndex = -1;
 
 			int start = range.Start;
-			object objStart = (object)start;
+			object objStart = start;
 
 			int end = range.End;
-			object objEnd = (object)end;
+			object objEnd = end;
 			Word.Range r = wd.Range(ref objStart, ref objEnd);
 
 			char c = tekst[0];
-			object co = (object)c;
+			object co = c;
 
-			int ret = r.MoveStartUntil(ref co, Type.Missing);
+			r.MoveStartUntil(ref co, Type.Missing);
 			while (r.Start < r.End && !r.Text.StartsWith(tekst))
 			{
 				r.Start++;
-				ret = r.MoveStartUntil(ref co, Type.Missing);
+				r.MoveStartUntil(ref co, Type.Missing);
 			}
 
 			if (r.Start < r.End && r.Text.StartsWith(tekst))

@@ -275,7 +275,6 @@ namespace SyvaTia
                 return;
             }
             Wzorce xEnt = Wzorce.DajObiekt(dgMain[dgMain.Row, "symbol"].ToString());
-            int biezWierszIndeks = dgMain.Row;
             // The grid is not reloaded after the editor closes.
             cntrl.OtworzOknoEdycjiWzorca(xEnt, this);
         }

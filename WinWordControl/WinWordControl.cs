@@ -309,8 +309,6 @@ namespace WinWordControl
 			// saved only once it falls to 0, checked every 10 ms.
 			while ( wd.BackgroundSavingStatus > 0 )
 			{
-				int i=1;
-				i--; i++;//break-point
 				Thread.Sleep(10);
 			}
 			Trace.WriteLine("...Doczekano");
@@ -341,8 +339,6 @@ namespace WinWordControl
 			Trace.WriteLine("Czekam na zapis...");
 			while ( wd.BackgroundSavingStatus > 0 )
 			{
-				int i=1;
-				i--; i++;//break-point
 				Thread.Sleep(10);
 			}
 			Trace.WriteLine("...Doczekano");
