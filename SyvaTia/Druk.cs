@@ -158,10 +158,10 @@ namespace SyvaTia
 		}
 
 		/// <summary>
-		/// Metoda umo¿liwiajaca ustawienie wartoœci znacznika
+		/// Metoda umożliwiajaca ustawienie wartości znacznika
 		/// </summary>
 		/// <param name="nazwa">Nazwa znacznika</param>
-		/// <param name="wartosc">Wartoœci znacznika</param>
+		/// <param name="wartosc">Wartości znacznika</param>
 		public bool ZapamietajZnacznik(String nazwa, String wartosc)
 		{
 			// The kind of each name is resolved once and cached. An unknown name returns false and
@@ -313,7 +313,7 @@ namespace SyvaTia
 
 		
 		/// <summary>
-		/// Procedura powoduj¹ca ponowne wczytanie pliku
+		/// Procedura powodująca ponowne wczytanie pliku
 		/// </summary>
 		private void OtworzWorda()
 		{
@@ -420,7 +420,7 @@ namespace SyvaTia
 				foreach (System.Data.DataRow dr in znacznikiTablicowe.Rows)
 				{
 					var klucz = dr["funkcja"].ToString();
-					// Dla dalszego przetwarzania tworzê mapê wiersz-wartoœci przypisanych do funkcji
+					// Dla dalszego przetwarzania tworzę mapę wiersz-wartości przypisanych do funkcji
 					if (!tablice.ContainsKey(klucz))
 					{
 						DataTable nowaTablica = new DataTable();
@@ -642,7 +642,7 @@ namespace SyvaTia
 
 				// This is the last appended clone; only when dt has no rows is it the template row
 				// itself.
-				currTableRow.Remove(); // Usuniêcie wiersza wzorcowego
+				currTableRow.Remove(); // Usunięcie wiersza wzorcowego
 			}
 		}
 
@@ -661,7 +661,7 @@ namespace SyvaTia
 
 			DocumentFormat.OpenXml.Wordprocessing.Text[] texts = cell.Descendants<DocumentFormat.OpenXml.Wordprocessing.Text>().ToArray();
 
-			// Odrzucenie ze znacznika wszystkich bia³ych znaków.
+			// Odrzucenie ze znacznika wszystkich białych znaków.
 			znacznikKolumny = znacznikKolumny.Replace(" ", "");
 
 			int tagLength = znacznikKolumny.Length;
@@ -721,10 +721,10 @@ namespace SyvaTia
 
 
 		/// <summary>
-		/// Funkcja znajdujaca opisujaca znacznik. Jeœli nie znajdzie to zwraca null
+		/// Funkcja znajdujaca opisujaca znacznik. Jeśli nie znajdzie to zwraca null
 		/// </summary>
-		/// <param name="nazwaZnacznika">Nazwa z³o¿ona ze znacznika i numeru</param>
-		/// <returns>Obiekt opisuj¹cy znacznik o podanej nazwie lub null jeœli nie odnaleziono</returns>
+		/// <param name="nazwaZnacznika">Nazwa złożona ze znacznika i numeru</param>
+		/// <returns>Obiekt opisujący znacznik o podanej nazwie lub null jeśli nie odnaleziono</returns>
 		private Funkcje DajFunkcje(String nazwaZnacznika)
 		{
 			// Falls back to the part before the last underscore, e.g. "Adres_2" gives "Adres", but
@@ -796,7 +796,7 @@ namespace SyvaTia
 			Funkcje funkcja = DajFunkcje(nazwa);
 			string nazwaFunkcji = funkcja.funkcja;
 
-			// Dzielimy wartoœæ na wartoœci wiersza
+			// Dzielimy wartość na wartości wiersza
 			string[] wartosci = wartosc.Split(new char[] { '|' });
 
 			//Pobieramy nazwy kolumn dla funkcji
@@ -820,7 +820,7 @@ namespace SyvaTia
 				// Dodanie wierszy do tabeli pomocniczej
 				for (int i = 0; i < wartosci.Length; i++)
 				{
-					// Zapamiêtanie wiersza i wystêpuj¹cych w nim wartoœci
+					// Zapamiętanie wiersza i występujących w nim wartości
 					znacznikiTablicowe.Rows.Add(new Object[] { nazwa, wiersz, i, kolumny.Rows[i]["kolumnaNazwa"], wartosci[i] });
 				}
 			}
@@ -833,7 +833,7 @@ namespace SyvaTia
 		{
 			if (wartosc != null)
 			{
-				// Usuwamy znaki przerwy miêdzy wierszami 
+				// Usuwamy znaki przerwy między wierszami 
 				wartosc = wartosc.Replace("\u001F", "");
 			}
 			// The array holds 1000 pairs, and a further call throws IndexOutOfRangeException.
@@ -880,7 +880,7 @@ namespace SyvaTia
 			foreach (DataRow dr in znacznikiTablicowe.Rows)
 			{
 				var klucz = dr["funkcja"].ToString();
-				// Dla dalszego przetwarzania tworzê mapê wiersz-wartoœci przypisanych do funkcji
+				// Dla dalszego przetwarzania tworzę mapę wiersz-wartości przypisanych do funkcji
 				if (!tablice.ContainsKey(klucz))
 				{
 					DataTable nowaTablica = new DataTable();
@@ -1123,7 +1123,7 @@ namespace SyvaTia
 					currRow.Range.Copy();
 					currRow.Range.Paste();
 
-					// Po wklejeniu numer rowCount znajduje siê za wierszem szablonowym 
+					// Po wklejeniu numer rowCount znajduje się za wierszem szablonowym 
 					rowAdd = wordRows.Item(wordRows.Last.Index - 1);
 				}
 
@@ -1358,7 +1358,7 @@ namespace SyvaTia
 		private void nieDrukuj_Click(object sender, EventArgs e)
 		{
 			this.DialogResult = DialogResult.OK;
-			// Zapamiêtanie wpisanych danych do dokumentu korespondencji seryjnej
+			// Zapamiętanie wpisanych danych do dokumentu korespondencji seryjnej
 			if (Druk.Zapamietaj)
 			{
 				ZapiszDokument();
@@ -1402,7 +1402,7 @@ namespace SyvaTia
 				return;
 			}
 
-			// Zapamiêtanie wpisanych danych do dokumentu korespondencji seryjnej
+			// Zapamiętanie wpisanych danych do dokumentu korespondencji seryjnej
 			if (Druk.Zapamietaj)
 			{
 				ZapiszDokument();
@@ -1483,7 +1483,7 @@ namespace SyvaTia
 					Druk.ustawieniaDrukowania = new UstawieniaDrukowaniaWorda(printDialog);
 					if (status == 0)
 					{
-						// U¿ytkownik kliknal w cancel
+						// Użytkownik kliknal w cancel
 						return false;
 					}
 				}
@@ -1571,7 +1571,7 @@ namespace SyvaTia
 				winWordControl.SaveDocument(filename);
 			}
 
-			// Filename w przypadku zapamiêtania dokumentu jako PDF jest inna ni¿ zapisywana wczeœniej!
+			// Filename w przypadku zapamiętania dokumentu jako PDF jest inna niż zapisywana wcześniej!
 			return filename;
 		}
 
